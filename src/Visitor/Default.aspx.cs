@@ -177,7 +177,6 @@ public partial class Visitor_Default : System.Web.UI.Page
       txtmob.Text = "";
       txtpin.Text = "";
       txtpwd.Text = "";
-      txtreg.Text = "";
       txtuname.Text = "";
       CheckBox1.Checked = false;
 

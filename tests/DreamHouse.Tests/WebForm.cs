@@ -16,7 +16,7 @@ public class WebForm
         {
             var a = Attributes(input.Value);
             if (a.ContainsKey("name") && (a.ContainsKey("checked") || !Regex.IsMatch(a.GetValueOrDefault("type", "text"), "submit|file|checkbox|radio")))
-                Fields[a["name"]] = a.GetValueOrDefault("value", "on");
+                Fields[a["name"]] = a.GetValueOrDefault("value", a.ContainsKey("checked") ? "on" : "");
         }
         foreach (Match select in Regex.Matches(html, "<select [^>]*>(.*?)</select>", RegexOptions.Singleline))
         {
@@ -44,6 +44,12 @@ public class WebForm
         var response = await Http.PostAsync(Url, form);
         return new WebForm(Url, await response.Content.ReadAsStringAsync());
     }
+
+    // Chooses the option shown as text in an AutoPostBack list, as a browser's change event does.
+    public Task<WebForm> Select(string list, string text) => Post(new Dictionary<string, string> { [list] = OptionValue(list, text) }, list);
+
+    public string OptionValue(string list, string text) =>
+        Regex.Match(Html, $"name=\"{list}\".*?<option[^>]*value=\"([^\"]*)\">{Regex.Escape(text)}</option>", RegexOptions.Singleline).Groups[1].Value;
 
     public static async Task<HttpStatusCode> Status(string url) => (await Http.GetAsync(url)).StatusCode;
 }
