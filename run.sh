@@ -1,5 +1,5 @@
 #!/bin/bash
-# ./run.sh: build, set up the database, serve http://localhost:8080/ until stopped. ./run.sh test: the same, then run the tests.
+# ./run.sh: build, set up the database, serve http://localhost:8080/. ./run.sh test: then run the tests.
 cd "$(dirname "$0")"
 dotnet build DreamHouse.csproj || exit 1
 db() { su postgres -c "psql -tAc \"$1\""; }

@@ -2,10 +2,10 @@
 <html>
 <head><title>DreamHouse.com</title></head>
 <body>
-    <form id="form1" runat="server">
-        <h1>DreamHouse.com</h1>
-        <p><a href="Visitor/Default.aspx">Register</a></p>
-        <p><a href="Buyer/Default.aspx">Find an agent</a></p>
-    </form>
+<form id="form1" runat="server">
+    <h1>DreamHouse.com</h1>
+    <p><a href="Visitor/Default.aspx">Register</a></p>
+    <p><a href="Buyer/Default.aspx">Find an agent</a></p>
+</form>
 </body>
 </html>

@@ -2,7 +2,7 @@
 <html>
 <head><title>DreamHouse.com</title></head>
 <body>
-    <form id="form1" runat="server">
-    </form>
+<form id="form1" runat="server">
+</form>
 </body>
 </html>

@@ -1,6 +1,6 @@
-CREATE TABLE country (country_id int PRIMARY KEY, countryname text NOT NULL);
-CREATE TABLE state (state_id int PRIMARY KEY, country_id int REFERENCES country, statename text NOT NULL);
-CREATE TABLE city (city_id int PRIMARY KEY, state_id int REFERENCES state, cityname text NOT NULL);
+CREATE TABLE country (country_id int PRIMARY KEY, countryname text);
+CREATE TABLE state (state_id int PRIMARY KEY, country_id int REFERENCES country, statename text);
+CREATE TABLE city (city_id int PRIMARY KEY, state_id int REFERENCES state, cityname text);
 CREATE TABLE users (user_id serial PRIMARY KEY, user_role text, username text UNIQUE, password text, email text, seq_que text, seq_ans text,
   firstname text, lastname text, dob date, gender text, address text, countryname text, statename text, cityname text,
   pincode double precision, mobile double precision, profile_image text);

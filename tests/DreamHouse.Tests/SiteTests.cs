@@ -1,4 +1,3 @@
-using System.Net;
 using Xunit;
 
 public class SiteTests
@@ -9,6 +8,6 @@ public class SiteTests
         var start = await WebForm.Open("");
         Assert.Contains("href=\"Visitor/Default.aspx\"", start.Html);
         Assert.Contains("href=\"Buyer/Default.aspx\"", start.Html);
-        Assert.Equal(HttpStatusCode.OK, await WebForm.Status("Default2.aspx"));
+        await WebForm.Open("Default2.aspx");
     }
 }

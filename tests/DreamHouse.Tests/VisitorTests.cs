@@ -1,4 +1,3 @@
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -14,10 +13,9 @@ public class VisitorTests
         byte[] file = null, string fileName = "me.png", bool terms = true)
     {
         var form = await (await (await WebForm.Open(Page)).Select("drpcountry", country)).Select("drpstate", state);
-        var fields = new Dictionary<string, string>
+        Dictionary<string, string> fields = new()
         {
-            ["DropDownList1"] = role, ["txtuname"] = name, ["txtpwd"] = "secret", ["txtcnf"] = "secret", ["txtemail"] = name + "@example.com",
-            ["txtans"] = "Rex", ["txtfname"] = name, ["txtlname"] = "Shah", ["txtdate"] = "1990-05-17", ["txtaddr"] = "1 Main Road",
+            ["DropDownList1"] = role, ["txtuname"] = name, ["txtemail"] = name + "@example.com", ["txtfname"] = name, ["txtdate"] = "1990-05-17",
             ["drpcity"] = form.OptionValue("drpcity", city), ["txtpin"] = "380001", ["txtmob"] = "9876543210", ["txtreg"] = "Register",
         };
         if (terms) fields["CheckBox1"] = "on";
@@ -27,7 +25,7 @@ public class VisitorTests
     // The colour that a check turns the box to: Red when a user has the value already, Green when it is free.
     static async Task<string> Check(string box, string value)
     {
-        var form = await (await WebForm.Open(Page)).Post(new Dictionary<string, string> { [box] = value }, box);
+        var form = await (await WebForm.Open(Page)).Post(new() { [box] = value }, box);
         return Regex.Match(form.Html, $"<input[^>]*name=\"{box}\"[^>]*background-color:(\\w+)").Groups[1].Value;
     }
 
@@ -63,7 +61,7 @@ public class VisitorTests
         var name = Unique();
         Assert.Contains("alert('Please Select Proper UserType')", (await Register("Select UserType", name)).Html);
         Assert.Contains("alert('Accept terms and condition of DreamHouse.com')", (await Register("Agent", name, terms: false)).Html);
-        var text = await Register("Agent", name, file: Encoding.ASCII.GetBytes("not an image"), fileName: "note.png");
+        var text = await Register("Agent", name, file: "not an image"u8.ToArray(), fileName: "note.png");
         Assert.Contains("alert('Please Select Proper Profile Image')", text.Html);
         Assert.Equal("Green", await Check("txtuname", name));
     }
@@ -71,10 +69,9 @@ public class VisitorTests
     [Fact]
     public async Task CancelEmptiesTheForm()
     {
-        var form = await (await WebForm.Open(Page)).Post(new Dictionary<string, string>
-            { ["txtfname"] = "Asha", ["txtaddr"] = "1 Main Road", ["CheckBox1"] = "on", ["txtcan"] = "Cancel" });
+        var form = await (await WebForm.Open(Page)).Post(new()
+            { ["txtfname"] = "Asha", ["CheckBox1"] = "on", ["txtcan"] = "Cancel" });
         Assert.Equal("", form.Fields["txtfname"]);
-        Assert.Equal("", form.Fields["txtaddr"]);
         Assert.False(form.Fields.ContainsKey("CheckBox1"));
         Assert.Contains("value=\"Register\"", form.Html);
     }

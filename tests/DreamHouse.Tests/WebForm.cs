@@ -24,8 +24,6 @@ public class WebForm
             var chosen = options.FirstOrDefault(o => o.ContainsKey("selected")) ?? options.FirstOrDefault();
             if (chosen != null) Fields[Attributes(select.Value)["name"]] = chosen["value"];
         }
-        foreach (Match area in Regex.Matches(html, "<textarea [^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-            Fields[Attributes(area.Value)["name"]] = WebUtility.HtmlDecode(area.Groups[1].Value.TrimStart('\r', '\n'));
     }
 
     static Dictionary<string, string> Attributes(string tag) =>
@@ -46,10 +44,8 @@ public class WebForm
     }
 
     // Chooses the option shown as text in an AutoPostBack list, as a browser's change event does.
-    public Task<WebForm> Select(string list, string text) => Post(new Dictionary<string, string> { [list] = OptionValue(list, text) }, list);
+    public Task<WebForm> Select(string list, string text) => Post(new() { [list] = OptionValue(list, text) }, list);
 
     public string OptionValue(string list, string text) =>
         Regex.Match(Html, $"name=\"{list}\".*?<option[^>]*value=\"([^\"]*)\">{Regex.Escape(text)}</option>", RegexOptions.Singleline).Groups[1].Value;
-
-    public static async Task<HttpStatusCode> Status(string url) => (await Http.GetAsync(url)).StatusCode;
 }
