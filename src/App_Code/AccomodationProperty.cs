@@ -10,6 +10,8 @@ public class AccomodationProperty
     public double pincode, mobile;
     public string a_name, a_country, a_state, a_city;
 
+    private const string Agents = "SELECT profile_image, firstname, lastname, email, mobile, cityname, statename, countryname FROM users WHERE user_role = @p0";
+
     private DataTable Query(string sql, params object[] values)
     {
         using (NpgsqlConnection con = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["DreamHouse"].ConnectionString))
@@ -55,5 +57,16 @@ public class AccomodationProperty
             "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16)",
             AP.user_role, AP.username, AP.password, AP.email, AP.seq_que, AP.seq_ans, AP.firstname, AP.lastname, AP.dob, AP.gender,
             AP.address, AP.countryname, AP.statename, AP.cityname, AP.pincode, AP.mobile, AP.profile_image);
+    }
+
+    public DataTable GetAgents()
+    {
+        return Query(Agents, "Agent");
+    }
+
+    public DataTable SearchAgents(AccomodationProperty AP)
+    {
+        return Query(Agents + " AND countryname = @p1 AND statename = @p2 AND cityname = @p3 AND (firstname ILIKE @p4 OR lastname ILIKE @p4)",
+            "Agent", AP.a_country, AP.a_state, AP.a_city, "%" + AP.a_name + "%");
     }
 }
